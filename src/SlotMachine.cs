@@ -1,0 +1,241 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine.UI;
+using UnityEngine;
+
+
+
+public class SlotMachine : MonoBehaviour
+{
+    public int h;
+    public string g = string.Empty;
+    public int MaxBet = 50;
+    public int BetUpper = 10;
+    public int Credits = 500;
+    [Range(10, 90)]
+    public byte WinPercent = 10;
+    public List<SlotCollumn> Collumns;
+
+    public RevCall UnlockButtons;
+    public RevCall LockButtons;
+    public int DelayBetweenStarts;
+    public Text BetText;
+    public Text CreditText;
+    public Text WinText;
+
+    public GameObject gameover;
+
+    private int _bet = 10;
+    private List<SlotView> CollumnObjects;
+    private EconomLogic _economLogic;
+
+    private SlotGenerate _slotGenerate;
+    private SlotView[,] _matrix;
+
+    private int _credits;
+
+    private bool isStart;
+    private bool isEnd;
+    private int s;
+    private int k = 1;
+    
+
+    public void GameStart()
+    {
+        _matrix = _slotGenerate.GetResult();
+        for (int i = 0; i < _matrix.GetLength(1); i++)
+        {
+            Debug.Log(_matrix[0, i].name);
+        }
+
+        isStart = true;
+        LockButtons();
+        
+
+    }
+
+    public void Restart()
+    {
+        _credits = Credits;
+        _bet = BetUpper;
+        GameBetChange();
+        GameCreditChange();
+        _economLogic = new EconomLogic(MaxBet, Credits);
+    }
+
+    public void BetUpOne()
+    {
+        if (_economLogic.CanChangeBet(_bet + BetUpper))
+        {
+            _bet += BetUpper;
+        }
+        else
+        {
+            // When the raised bet is not allowed, the bet wraps back to one step instead of
+            // staying where it was.
+            _bet = BetUpper;
+        }
+
+        GameBetChange();
+    }
+
+    public void BetMax()
+    {
+        if (_economLogic.CanChangeBet(MaxBet))
+        {
+            _bet = MaxBet;
+        }
+        else
+        {
+            _bet = this._credits;
+        }
+        GameBetChange();
+    }
+
+    private void GameBetChange()
+    {
+        if (BetText != null)
+        {
+            BetText.text = "$ " + _bet.ToString();
+        }
+        
+    }
+
+    private void GameCreditChange()
+    {
+        if (CreditText != null)
+        {
+            CreditText.text = "$ " + _credits;
+        }
+        
+    }
+
+    private void Update()
+    {
+        
+        if (isStart)
+        {
+            // With no delay every reel starts in the same frame, and isStart stays true, so this
+            // branch runs again on every frame until something else clears it.
+            if (DelayBetweenStarts == 0)
+            {
+                // Shadows the field k, so the frame counter used for staggered starts is left
+                // alone here; this local only indexes the matrix column for each reel.
+                int k = 0;
+                foreach (var i in Collumns)
+                {
+                    i
+                        .StartVisualize(CollumnObjects, _matrix[0,k]);
+                    k++;
+                }
+            }
+            else
+            {
+                if (s == 0)
+                {
+                    Collumns[0].StartVisualize(CollumnObjects, _matrix[0, s]);
+                    s++;
+                }
+                else if (k % DelayBetweenStarts == 0)
+                {
+                    if (s < Collumns.Count)
+                    {
+                        Collumns[s].StartVisualize(CollumnObjects, _matrix[0, s]);
+                        s++;
+                    }
+                    else
+                    {
+                        // Reached one delay step after the last reel started; only then does the
+                        // code begin watching for all reels to stop.
+                        isStart = false;
+                        isEnd = true;
+                        s = 0;
+                        k = 0;
+                    }
+                }
+            }
+
+            k++;
+        }
+
+        if (isEnd)
+        {
+            // Shadows the public field h; counts reels that have stopped in this frame.
+            int h = 0;
+            foreach (var i in Collumns)
+            {
+                if (!i.isRotate)
+                {
+                    h++;
+                }
+            }
+
+            // Winnings are settled only once, in the first frame where every reel reports it is no
+            // longer rotating.
+            if (h == Collumns.Count)
+            {
+                isEnd = false;
+                UnlockButtons();
+                Result result = new Result();
+                var change = result.GetCrediteChange(_matrix, _bet);
+                _economLogic.ChangeCredit(change);
+                // The change is applied to both EconomLogic and the local credit count, so the two
+                // totals stay in step.
+                _credits += change;
+                GameCreditChange();
+                if (change > 0)
+                {
+                    WinText.text = "$ " + change;
+                }
+                else
+                {
+                    WinText.text = "$ 0";
+                }
+                
+
+                if (this._credits != 0)
+                {
+                    // Keeps the next bet from exceeding the remaining credits; BetMax falls back
+                    // to the whole balance when MaxBet is not allowed.
+                    if (this._bet > this._credits)
+                    {
+                        this.BetMax();
+                    }
+                }
+                else
+                {
+                    gameover.SetActive(true);
+                }
+            }
+        }
+        
+        
+    }
+
+    void Start()
+    {
+        
+        _economLogic = new EconomLogic(MaxBet, Credits);
+
+        CollumnObjects = new List<SlotView>();
+
+       var g =  FindObjectsOfType<SlotView>();
+
+        for (int i = 0; i < g.Length; i++)
+        {
+            CollumnObjects.Add(g[i]);
+        }
+
+        // SlotView objects are gathered from the whole scene, so every view present at start can
+        // appear on the reels.
+        _slotGenerate = new SlotGenerate(1, 3, WinPercent, this.CollumnObjects);
+        this._credits = Credits;
+    }
+
+    protected void GameFinish()
+    {
+        
+    }
+
+    public delegate void RevCall();
+}
