@@ -10,12 +10,12 @@ public class ButtonBarController :  MonoBehaviour
 
     public int h;
     public List<Button> buttons;
-    private EWRHUFHJDSAF _visualize;
+    private SlotMachine _visualize;
     public string g = string.Empty;
 
     void Start()
     {
-	    _visualize = FindObjectOfType<EWRHUFHJDSAF>();
+	    _visualize = FindObjectOfType<SlotMachine>();
 	    
 	    _visualize.UnlockButtons = UnLockButtons;
 	    _visualize.LockButtons = LockButtons;

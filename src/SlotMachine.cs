@@ -14,7 +14,7 @@ public class SlotMachine : MonoBehaviour
     public int Credits = 500;
     [Range(10, 90)]
     public byte WinPercent = 10;
-    public List<SlotCollumn> Collumns;
+    public List<EIWURIEWJHFHDA> Collumns;
 
     public RevCall UnlockButtons;
     public RevCall LockButtons;
@@ -26,11 +26,11 @@ public class SlotMachine : MonoBehaviour
     public GameObject gameover;
 
     private int _bet = 10;
-    private List<SlotView> CollumnObjects;
-    private EconomLogic _economLogic;
+    private List<DSFERWFDSACXZ> CollumnObjects;
+    private CreditBank _economLogic;
 
-    private SlotGenerate _slotGenerate;
-    private SlotView[,] _matrix;
+    private SlotMatrixGenerator _slotGenerate;
+    private DSFERWFDSACXZ[,] _matrix;
 
     private int _credits;
 
@@ -60,7 +60,7 @@ public class SlotMachine : MonoBehaviour
         _bet = BetUpper;
         GameBetChange();
         GameCreditChange();
-        _economLogic = new EconomLogic(MaxBet, Credits);
+        _economLogic = new CreditBank(MaxBet, Credits);
     }
 
     public void BetUpOne()
@@ -176,10 +176,10 @@ public class SlotMachine : MonoBehaviour
             {
                 isEnd = false;
                 UnlockButtons();
-                Result result = new Result();
+                WinCalculator result = new WinCalculator();
                 var change = result.GetCrediteChange(_matrix, _bet);
                 _economLogic.ChangeCredit(change);
-                // The change is applied to both EconomLogic and the local credit count, so the two
+                // The change is applied to both CreditBank and the local credit count, so the two
                 // totals stay in step.
                 _credits += change;
                 GameCreditChange();
@@ -215,20 +215,20 @@ public class SlotMachine : MonoBehaviour
     void Start()
     {
         
-        _economLogic = new EconomLogic(MaxBet, Credits);
+        _economLogic = new CreditBank(MaxBet, Credits);
 
-        CollumnObjects = new List<SlotView>();
+        CollumnObjects = new List<DSFERWFDSACXZ>();
 
-       var g =  FindObjectsOfType<SlotView>();
+       var g =  FindObjectsOfType<DSFERWFDSACXZ>();
 
         for (int i = 0; i < g.Length; i++)
         {
             CollumnObjects.Add(g[i]);
         }
 
-        // SlotView objects are gathered from the whole scene, so every view present at start can
+        // DSFERWFDSACXZ objects are gathered from the whole scene, so every view present at start can
         // appear on the reels.
-        _slotGenerate = new SlotGenerate(1, 3, WinPercent, this.CollumnObjects);
+        _slotGenerate = new SlotMatrixGenerator(1, 3, WinPercent, this.CollumnObjects);
         this._credits = Credits;
     }
 
