@@ -115,8 +115,7 @@ public class SlotMachine : MonoBehaviour
         
         if (isStart)
         {
-            // With no delay every reel starts in the same frame, and isStart stays true, so this
-            // branch runs again on every frame until something else clears it.
+            // With no delay every reel starts in the same frame, and then the start phase ends.
             if (DelayBetweenStarts == 0)
             {
                 // Shadows the field k, so the frame counter used for staggered starts is left
@@ -128,6 +127,8 @@ public class SlotMachine : MonoBehaviour
                         .StartVisualize(CollumnObjects, _matrix[0,k]);
                     k++;
                 }
+                isStart = false;
+                isEnd = true;
             }
             else
             {
