@@ -7,4 +7,4 @@ var scene = new Scene(args.Length > 0 ? args[0] : string.Empty);
 SceneManager.RunFrame();
 for (string line; (line = Console.ReadLine()) != null;)
     Console.WriteLine(scene.Run(line.Trim()) ? scene.Status()
-        : "commands: spin, betup, betmax, restart, paytable, portrait, landscape");
+        : "commands: spin, betup, betmax, restart, paytable, portrait, landscape, open, clearcache, back, error, js MESSAGE");

@@ -107,7 +107,9 @@ public class Scene
     // Hands the command to its handler and runs frames; false for an unknown command.
     public bool Run(string command)
     {
-        switch (command)
+        if (command.StartsWith("js "))
+            Bridge.onJSCallback.Invoke(command.Substring(3));
+        else switch (command)
         {
             case "spin": Click(SpinButton, Bar.StartSlot); break;
             case "betup": Click(BetOneButton, Slot.BetUpOne); break;
@@ -116,6 +118,10 @@ public class Scene
             case "paytable": Paytable.replace(); break;
             case "portrait": Screen.orientation = ScreenOrientation.Portrait; break;
             case "landscape": Screen.orientation = ScreenOrientation.Landscape; break;
+            case "open": Opener.OnButtonClicked(); break;
+            case "clearcache": Opener.OnClearCacheClicked(); break;
+            case "back": AppOpen.AndroidBackButtonPressedHandler(); break;
+            case "error": AppOpen.BrowserError(); break;
             default: return false;
         }
         // A spin runs until the spin button is enabled again.
@@ -131,5 +137,6 @@ public class Scene
         $"bet {Slot.BetText.text} | credit {Slot.CreditText.text} | win {Slot.WinText.text}" +
         $" | reels {string.Join(" ", Slot.Collumns.Select(r => r.img.sprite.name))}" +
         $" | gameover {Shows(Slot.gameover)} | paytable {Shows(Paytable.gameObject)}" +
-        $" | background {Background.transform.localScale.x:0.000} portrait-only {Shows(Background.go)}";
+        $" | background {Background.transform.localScale.x:0.000} portrait-only {Shows(Background.go)}" +
+        $" | browser {(InAppBrowser.Pages.Count > 0 ? InAppBrowser.Pages[^1] : "closed")}";
 }
