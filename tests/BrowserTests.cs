@@ -12,9 +12,7 @@ public class BrowserTests
     static Scene Start(string url)
     {
         InAppBrowser.CloseBrowser();
-        var scene = new Scene(url);
-        UnityEngine.SceneManagement.SceneManager.RunFrame();
-        return scene;
+        return GameTests.Start(url: url);
     }
 
     static int FreePort()

@@ -8,9 +8,9 @@ using Xunit;
 // Jobs 1 to 8, through the scene as the example builds it.
 public class GameTests
 {
-    internal static Scene Start(Action<Scene> setup = null)
+    internal static Scene Start(Action<Scene> setup = null, string url = "")
     {
-        var scene = new Scene(string.Empty);
+        var scene = new Scene(url);
         setup?.Invoke(scene);
         SceneManager.RunFrame();
         return scene;
