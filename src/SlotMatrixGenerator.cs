@@ -33,7 +33,7 @@ public class SlotMatrixGenerator
     }
     private DSFERWFDSACXZ[,] BuildWinMatrix()
     {
-        _gameMatrix = new DSFERWFDSACXZ[1, 3];
+        _gameMatrix = new DSFERWFDSACXZ[_gameMatrix.GetLength(0), _gameMatrix.GetLength(1)];
       
             _gameMatrix[0, 0] = _gcobj[Random.Range(0, _gcobj.Count)]; ;
 			_gameMatrix[0,1] = _gameMatrix[0,0];
@@ -44,7 +44,7 @@ public class SlotMatrixGenerator
     }
     public DSFERWFDSACXZ[,] GetResult()
     {
-        if (Random.Range(0, 100) > _win)
+        if (Random.Range(0, 100) >= _win)
             return CalculateMatrix();
         return BuildWinMatrix();
 

@@ -6,7 +6,7 @@ public class WinCalculator
     public string g = string.Empty;
     public bool IsWinningMatrix(DSFERWFDSACXZ[,] Matrix)
     {
-        if (Matrix.GetLength(0) == 1 && Matrix.GetLength(1) == 3 && Matrix[0, 0] == Matrix[0, 1] && Matrix[0, 1] == Matrix[0, 2])
+        if (Matrix.GetLength(1) >= 3 && Matrix[0, 0] == Matrix[0, 1] && Matrix[0, 1] == Matrix[0, 2])
             return true;
         return false;
     }

@@ -24,7 +24,10 @@ public class RulesTests
         Assert.Equal(-10, calculator.GetCrediteChange(new[,] { { b, a, a } }, 10));
         Assert.True(calculator.IsWinningMatrix(new[,] { { b, b, b } }));
         Assert.False(calculator.IsWinningMatrix(new[,] { { a, b, a } }));
-        Assert.False(calculator.IsWinningMatrix(new[,] { { a, a, a }, { a, a, a } }));
+        // The first row pays, on a matrix of any height, and counts as a win.
+        var twoRows = new[,] { { a, a, a }, { b, a, b } };
+        Assert.True(calculator.IsWinningMatrix(twoRows));
+        Assert.Equal(10 * 3 * 2, calculator.GetCrediteChange(twoRows, 10));
     }
 
     [Fact]
@@ -41,6 +44,11 @@ public class RulesTests
         var always = new SlotMatrixGenerator(1, 3, 100, symbols);
         for (int i = 0; i < 50; i++)
             Assert.True(new WinCalculator().IsWinningMatrix(always.GetResult()));
+
+        // A win keeps the generator's own size.
+        var win = new SlotMatrixGenerator(2, 3, 100, symbols).GetResult();
+        Assert.Equal(2, win.GetLength(0));
+        Assert.Equal(3, win.GetLength(1));
     }
 
     [Fact]
