@@ -6,7 +6,7 @@ public class BgScaling : MonoBehaviour {
 	public float SpeedScale;
 	public int ScaleFrames;
 	public float Scaler;
-	int _radius;
+	int _frame;
 	float _speed;
 	bool _IsScaling = true;
 	public GameObject go;
@@ -23,24 +23,24 @@ public class BgScaling : MonoBehaviour {
 	void Update () {
 
 		if (gameObject.GetComponent("Image") as Image != null) {
-			if (_radius >= ScaleFrames) {
+			if (_frame >= ScaleFrames) {
 				_IsScaling = !_IsScaling;
-				_radius = 0;
+				_frame = 0;
 			}
 			if (_IsScaling) {
-				if (_radius < ScaleFrames / 2)
-					gameObject.transform.localScale += new Vector3 (GetSpeed (_radius), GetSpeed (_radius), 0);
+				if (_frame < ScaleFrames / 2)
+					gameObject.transform.localScale += new Vector3 (GetSpeed (_frame), GetSpeed (_frame), 0);
 				else
-					gameObject.transform.localScale += new Vector3 (GetSpeed (_radius - (_radius - ScaleFrames / 2) * 2), GetSpeed (_radius - (_radius - ScaleFrames / 2) * 2), 0);
+					gameObject.transform.localScale += new Vector3 (GetSpeed (_frame - (_frame - ScaleFrames / 2) * 2), GetSpeed (_frame - (_frame - ScaleFrames / 2) * 2), 0);
 
 			} else {
-				if (_radius < ScaleFrames / 2)
-					gameObject.transform.localScale -= new Vector3 (GetSpeed (_radius), GetSpeed (_radius), 0);
+				if (_frame < ScaleFrames / 2)
+					gameObject.transform.localScale -= new Vector3 (GetSpeed (_frame), GetSpeed (_frame), 0);
 				else
-					gameObject.transform.localScale -= new Vector3 (GetSpeed (_radius - (_radius - ScaleFrames / 2) * 2), GetSpeed (_radius - (_radius - ScaleFrames / 2) * 2), 0);
+					gameObject.transform.localScale -= new Vector3 (GetSpeed (_frame - (_frame - ScaleFrames / 2) * 2), GetSpeed (_frame - (_frame - ScaleFrames / 2) * 2), 0);
 
 			}
-			_radius += 1;
+			_frame += 1;
 		}
 		if (Screen.orientation == ScreenOrientation.Portrait) {
 			go.SetActive (true);

@@ -10,15 +10,15 @@ public class ButtonBarController :  MonoBehaviour
 
     public int h;
     public List<Button> buttons;
-    private SlotMachine _visualize;
+    private SlotMachine _slotMachine;
     public string g = string.Empty;
 
     void Start()
     {
-	    _visualize = FindObjectOfType<SlotMachine>();
+	    _slotMachine = FindObjectOfType<SlotMachine>();
 	    
-	    _visualize.UnlockButtons = UnLockButtons;
-	    _visualize.LockButtons = LockButtons;
+	    _slotMachine.UnlockButtons = UnLockButtons;
+	    _slotMachine.LockButtons = LockButtons;
     }
 	
 	// Update is called once per frame
@@ -52,6 +52,6 @@ public class ButtonBarController :  MonoBehaviour
 	
 	public void StartSlot()
 	{
-		_visualize.GameStart();
+		_slotMachine.GameStart();
 	}
 }

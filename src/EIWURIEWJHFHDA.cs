@@ -29,44 +29,44 @@ public class EIWURIEWJHFHDA : MonoBehaviour
         isRotate = true;
 
     }
-    int k;
+    int _frame;
    
-    int fr;
-    int r;
+    int _rotation;
+    int _lastIndex;
  
     // Update is called once per frame
     void Update()
     {
 	    if (isRotate)
 	    {
-		    if (k % FrameDelayPerRotate == 0)
+		    if (_frame % FrameDelayPerRotate == 0)
 		    {
-			    fr++;
+			    _rotation++;
 		
-			    if (fr == RotateCount)
+			    if (_rotation == RotateCount)
 			    {
 				    img.sprite = _lastObject.sprite;
 				    isRotate = false;
 				
-				    fr = 0;
-				    k = 0;
+				    _rotation = 0;
+				    _frame = 0;
 			    }
 			    else
 			    {
-				    int g = UnityEngine.Random.Range(0, _collumnObjects.Count);
-				    while (r == g)
+				    int index = UnityEngine.Random.Range(0, _collumnObjects.Count);
+				    while (_lastIndex == index)
 				    {
-					    g = UnityEngine.Random.Range(0, _collumnObjects.Count);
+					    index = UnityEngine.Random.Range(0, _collumnObjects.Count);
 				    }
 				
-				    img.sprite = _collumnObjects[g].sprite;
-				    r = g;
+				    img.sprite = _collumnObjects[index].sprite;
+				    _lastIndex = index;
 
 			    }
 			
 		    }
 
-		    k++;
+		    _frame++;
 		    
 	    }
     }

@@ -27,7 +27,7 @@ public class SlotMachine : MonoBehaviour
 
     private int _bet = 10;
     private List<DSFERWFDSACXZ> CollumnObjects;
-    private CreditBank _economLogic;
+    private CreditBank _creditBank;
 
     private SlotMatrixGenerator _slotGenerate;
     private DSFERWFDSACXZ[,] _matrix;
@@ -36,8 +36,8 @@ public class SlotMachine : MonoBehaviour
 
     private bool isStart;
     private bool isEnd;
-    private int s;
-    private int k = 1;
+    private int _nextReel;
+    private int _frame = 1;
     
 
     public void GameStart()
@@ -60,12 +60,12 @@ public class SlotMachine : MonoBehaviour
         _bet = BetUpper;
         GameBetChange();
         GameCreditChange();
-        _economLogic = new CreditBank(MaxBet, Credits);
+        _creditBank = new CreditBank(MaxBet, Credits);
     }
 
     public void BetUpOne()
     {
-        if (_economLogic.CanChangeBet(_bet + BetUpper))
+        if (_creditBank.CanChangeBet(_bet + BetUpper))
         {
             _bet += BetUpper;
         }
@@ -81,7 +81,7 @@ public class SlotMachine : MonoBehaviour
 
     public void BetMax()
     {
-        if (_economLogic.CanChangeBet(MaxBet))
+        if (_creditBank.CanChangeBet(MaxBet))
         {
             _bet = MaxBet;
         }
@@ -118,12 +118,11 @@ public class SlotMachine : MonoBehaviour
             // With no delay every reel starts in the same frame, and then the start phase ends.
             if (DelayBetweenStarts == 0)
             {
-                // Shadows the field k, so the frame counter used for staggered starts is left
-                // alone here; this local only indexes the matrix column for each reel.
+                // Indexes the matrix column for each reel.
                 int k = 0;
-                foreach (var i in Collumns)
+                foreach (var reel in Collumns)
                 {
-                    i
+                    reel
                         .StartVisualize(CollumnObjects, _matrix[0,k]);
                     k++;
                 }
@@ -132,17 +131,17 @@ public class SlotMachine : MonoBehaviour
             }
             else
             {
-                if (s == 0)
+                if (_nextReel == 0)
                 {
-                    Collumns[0].StartVisualize(CollumnObjects, _matrix[0, s]);
-                    s++;
+                    Collumns[0].StartVisualize(CollumnObjects, _matrix[0, _nextReel]);
+                    _nextReel++;
                 }
-                else if (k % DelayBetweenStarts == 0)
+                else if (_frame % DelayBetweenStarts == 0)
                 {
-                    if (s < Collumns.Count)
+                    if (_nextReel < Collumns.Count)
                     {
-                        Collumns[s].StartVisualize(CollumnObjects, _matrix[0, s]);
-                        s++;
+                        Collumns[_nextReel].StartVisualize(CollumnObjects, _matrix[0, _nextReel]);
+                        _nextReel++;
                     }
                     else
                     {
@@ -150,36 +149,36 @@ public class SlotMachine : MonoBehaviour
                         // code begin watching for all reels to stop.
                         isStart = false;
                         isEnd = true;
-                        s = 0;
-                        k = 0;
+                        _nextReel = 0;
+                        _frame = 0;
                     }
                 }
             }
 
-            k++;
+            _frame++;
         }
 
         if (isEnd)
         {
-            // Shadows the public field h; counts reels that have stopped in this frame.
-            int h = 0;
-            foreach (var i in Collumns)
+            // Counts reels that have stopped in this frame.
+            int stopped = 0;
+            foreach (var reel in Collumns)
             {
-                if (!i.isRotate)
+                if (!reel.isRotate)
                 {
-                    h++;
+                    stopped++;
                 }
             }
 
             // Winnings are settled only once, in the first frame where every reel reports it is no
             // longer rotating.
-            if (h == Collumns.Count)
+            if (stopped == Collumns.Count)
             {
                 isEnd = false;
                 UnlockButtons();
                 WinCalculator result = new WinCalculator();
                 var change = result.GetCrediteChange(_matrix, _bet);
-                _economLogic.ChangeCredit(change);
+                _creditBank.ChangeCredit(change);
                 // The change is applied to both CreditBank and the local credit count, so the two
                 // totals stay in step.
                 _credits += change;
@@ -216,15 +215,15 @@ public class SlotMachine : MonoBehaviour
     void Start()
     {
         
-        _economLogic = new CreditBank(MaxBet, Credits);
+        _creditBank = new CreditBank(MaxBet, Credits);
 
         CollumnObjects = new List<DSFERWFDSACXZ>();
 
-       var g =  FindObjectsOfType<DSFERWFDSACXZ>();
+       var symbols =  FindObjectsOfType<DSFERWFDSACXZ>();
 
-        for (int i = 0; i < g.Length; i++)
+        for (int i = 0; i < symbols.Length; i++)
         {
-            CollumnObjects.Add(g[i]);
+            CollumnObjects.Add(symbols[i]);
         }
 
         // DSFERWFDSACXZ objects are gathered from the whole scene, so every view present at start can

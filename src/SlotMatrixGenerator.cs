@@ -5,7 +5,7 @@ public class SlotMatrixGenerator
 {
     byte _win;
     DSFERWFDSACXZ[,] _gameMatrix = new DSFERWFDSACXZ[1,3];
-    List<DSFERWFDSACXZ> _gcobj = new List<DSFERWFDSACXZ>();
+    List<DSFERWFDSACXZ> _symbols = new List<DSFERWFDSACXZ>();
 
     public int h;
 	public string g = string.Empty;
@@ -13,7 +13,7 @@ public class SlotMatrixGenerator
     public SlotMatrixGenerator(int RowCount, int ColCount, byte Win, List<DSFERWFDSACXZ> SlotSymbols)
     {
         _gameMatrix = new DSFERWFDSACXZ[RowCount, ColCount];
-        _gcobj = new List<DSFERWFDSACXZ>(SlotSymbols);
+        _symbols = new List<DSFERWFDSACXZ>(SlotSymbols);
         _win = Win;
 
     }
@@ -21,7 +21,7 @@ public class SlotMatrixGenerator
     {
         for (int i = 0; i < _gameMatrix.GetLength(1); i++)
         {
-            List<DSFERWFDSACXZ> obj = new List<DSFERWFDSACXZ>(_gcobj);
+            List<DSFERWFDSACXZ> obj = new List<DSFERWFDSACXZ>(_symbols);
             for (int k = 0; k < _gameMatrix.GetLength(0); k++)
             {
                 DSFERWFDSACXZ buf = obj[Random.Range(0, obj.Count)];
@@ -35,7 +35,7 @@ public class SlotMatrixGenerator
     {
         _gameMatrix = new DSFERWFDSACXZ[_gameMatrix.GetLength(0), _gameMatrix.GetLength(1)];
       
-            _gameMatrix[0, 0] = _gcobj[Random.Range(0, _gcobj.Count)]; ;
+            _gameMatrix[0, 0] = _symbols[Random.Range(0, _symbols.Count)]; ;
 			_gameMatrix[0,1] = _gameMatrix[0,0];
 			_gameMatrix[0,2] = _gameMatrix[0,0];
 
