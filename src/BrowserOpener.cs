@@ -20,8 +20,6 @@ public class BrowserOpener : MonoBehaviour {
 
 		//Ask the browser to open this URL.
 		InAppBrowser.OpenURL(pageToOpen, options);
-
-		var bridge = FindObjectOfType<InAppBrowserBridge>();
 	}
 
 	public void OnClearCacheClicked() {

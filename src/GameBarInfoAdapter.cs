@@ -23,15 +23,15 @@ public class GameBarInfoAdapter : MonoBehaviour {
 		
 		Text buf = BetText.GetComponent("Text") as Text;
 		if (buf != null)	
-			((Text)buf).text = "$ " + bet.ToString (); 
+			buf.text = "$ " + bet.ToString (); 
 		
 		buf = CredditText.GetComponent("Text") as Text;
 		if (buf != null)	
-			((Text)buf).text = "$ " + creddit.ToString (); 
+			buf.text = "$ " + creddit.ToString (); 
 		
 		buf = WinText.GetComponent("Text") as Text;
 		if (buf != null)	
-			((Text)buf).text = "$ " + win.ToString (); 
+			buf.text = "$ " + win.ToString (); 
 		
 	}
 	

@@ -176,8 +176,7 @@ public class SlotMachine : MonoBehaviour
             {
                 isEnd = false;
                 UnlockButtons();
-                WinCalculator result = new WinCalculator();
-                var change = result.GetCrediteChange(_matrix, _bet);
+                var change = new WinCalculator().GetCrediteChange(_matrix, _bet);
                 _creditBank.ChangeCredit(change);
                 // The change is applied to both CreditBank and the local credit count, so the two
                 // totals stay in step.

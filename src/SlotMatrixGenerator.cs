@@ -35,7 +35,7 @@ public class SlotMatrixGenerator
     {
         _gameMatrix = new DSFERWFDSACXZ[_gameMatrix.GetLength(0), _gameMatrix.GetLength(1)];
       
-            _gameMatrix[0, 0] = _symbols[Random.Range(0, _symbols.Count)]; ;
+            _gameMatrix[0, 0] = _symbols[Random.Range(0, _symbols.Count)];
 			_gameMatrix[0,1] = _gameMatrix[0,0];
 			_gameMatrix[0,2] = _gameMatrix[0,0];
 

@@ -6,7 +6,7 @@ using System.Text;
 using System.Threading.Tasks;
 using Xunit;
 
-// Jobs 9 to 12, through the scene as the example builds it.
+// The in-app browser, through the scene as the example builds it.
 public class BrowserTests
 {
     static Scene Start(string url)

@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 1 to 8, through the scene as the example builds it.
+// The game, through the scene as the example builds it.
 public class GameTests
 {
     internal static Scene Start(Action<Scene> setup = null, string url = "")
